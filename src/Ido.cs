@@ -418,6 +418,7 @@ namespace SecondPointAddIn1
 			// The HDC must be released before the bitmap is used again or the Graphics is drawn
 			// on; the window DC is released afterwards with the same hwnd it was taken from.
 			graphics.ReleaseHdc(hdc);
+			graphics.Dispose();
 			ReleaseDC(hwnd, windowDC);
 			Image result = image;
 			return result;
@@ -442,22 +443,37 @@ namespace SecondPointAddIn1
 		}
 
 		/// <summary>
+		/// Disposes the previous copy and the temporary resource picture, and returns a fresh copy.
+		/// </summary>
+		private static Bitmap copypng(Bitmap old, Bitmap resource)
+		{
+			if (old != null)
+			{
+				old.Dispose();
+			}
+			using (resource)
+			{
+				return new Bitmap(resource);
+			}
+		}
+
+		/// <summary>
 		/// Each call builds fresh copies of the resources, so a recolour always starts from the
 		/// original digit colour rather than from a previous recolour.
 		/// </summary>
 		private void loadpng()
 		{
-			png0 = new Bitmap(Properties.Resources.nullt);
-			png1 = new Bitmap(Properties.Resources.egyt);
-			png2 = new Bitmap(Properties.Resources.kettot);
-			png3 = new Bitmap(Properties.Resources.haromt);
-			png4 = new Bitmap(Properties.Resources.negyt);
-			png5 = new Bitmap(Properties.Resources.ott);
-			png6 = new Bitmap(Properties.Resources.hatt);
-			png7 = new Bitmap(Properties.Resources.hett);
-			png8 = new Bitmap(Properties.Resources.nyolct);
-			png9 = new Bitmap(Properties.Resources.kilenct);
-			png10 = new Bitmap(Properties.Resources.pottyt);
+			png0 = copypng(png0, Properties.Resources.nullt);
+			png1 = copypng(png1, Properties.Resources.egyt);
+			png2 = copypng(png2, Properties.Resources.kettot);
+			png3 = copypng(png3, Properties.Resources.haromt);
+			png4 = copypng(png4, Properties.Resources.negyt);
+			png5 = copypng(png5, Properties.Resources.ott);
+			png6 = copypng(png6, Properties.Resources.hatt);
+			png7 = copypng(png7, Properties.Resources.hett);
+			png8 = copypng(png8, Properties.Resources.nyolct);
+			png9 = copypng(png9, Properties.Resources.kilenct);
+			png10 = copypng(png10, Properties.Resources.pottyt);
 		}
 
 		public Ido()
