@@ -407,21 +407,19 @@ namespace SecondPointAddIn1
 
 		public Image CaptureImage(int x, int y, int width, int height, int HWND)
 		{
-			int hwnd = HWND;
-			int windowDC = GetDC(hwnd);
+			int windowDC = GetDC(HWND);
 			Bitmap image = new Bitmap(width, height);
 			Graphics graphics = Graphics.FromImage(image);
 			IntPtr hdc = graphics.GetHdc();
-			// 13369376 is the same value as SRCCOPY; it copies the window pixels starting at (x,
-			// y) unchanged into the new bitmap's top-left corner.
-			BitBlt(hdc, 0, 0, width, height, (IntPtr)windowDC, x, y, 13369376);
+			// SRCCOPY copies the window pixels starting at (x, y) unchanged into the new bitmap's
+			// top-left corner.
+			BitBlt(hdc, 0, 0, width, height, (IntPtr)windowDC, x, y, SRCCOPY);
 			// The HDC must be released before the bitmap is used again or the Graphics is drawn
 			// on; the window DC is released afterwards with the same hwnd it was taken from.
 			graphics.ReleaseHdc(hdc);
 			graphics.Dispose();
-			ReleaseDC(hwnd, windowDC);
-			Image result = image;
-			return result;
+			ReleaseDC(HWND, windowDC);
+			return image;
 		}
 
 		private void changecolor(Bitmap bmp)
