@@ -424,8 +424,7 @@ namespace SecondPointAddIn1
 
 		private void changecolor(Bitmap bmp)
 		{
-			int i = 0;
-			while (i < bmp.Width)
+			for (int i = 0; i < bmp.Width; i++)
 			{
 				for (int j = 0; j < bmp.Height; j++)
 				{
@@ -436,7 +435,6 @@ namespace SecondPointAddIn1
 						bmp.SetPixel(i, j, newcolor);
 					}
 				}
-				i++;
 			}
 		}
 
