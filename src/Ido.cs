@@ -560,7 +560,6 @@ namespace SecondPointAddIn1
 		/// </summary>
 		public Image szam2digit()
 		{
-			Image result = null;
 			int szam;
 			int szam2;
 			if (ora >= 10)
@@ -650,8 +649,7 @@ namespace SecondPointAddIn1
 				}
 			}
 			// "érték visszaadás"
-			result = bmp;
-			return result;
+			return bmp;
 		}
 
 		/// <summary>
